@@ -1,0 +1,32 @@
+using UnityEngine;
+using System.Collections;
+
+
+public class CFX_ShurikenThreadFix : MonoBehaviour
+{
+	private ParticleSystem[] systems;
+
+
+	void Awake()
+	{
+		systems = GetComponentsInChildren<ParticleSystem>();
+		foreach (ParticleSystem ps in systems)
+		{
+			ps.enableEmission = false;
+		}
+
+		StartCoroutine("WaitFrame");
+	}
+	
+	IEnumerator WaitFrame()
+	{
+		// Emission stays off for exactly one frame, then every child system is replayed.
+		yield return null;
+
+		foreach (ParticleSystem ps in systems)
+		{
+			ps.enableEmission = true;
+			ps.Play(true);
+		}
+	}
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class MotorGUI : MonoBehaviour 
+{
+
+	
+	public Texture2D arrow;
+	public Texture2D tachoMeter;
+	public GUISkin GUISkin = null;
+	private int gearst;
+	private GUITexture accelGui;
+	string accelGuiName;
+	private float thisAngle = -150.0f;
+	/// <summary>
+	/// hiedshow
+	/// </summary>
+	public static int showspeed = 1;
+	// Use this for initialization
+	void Start () 
+	{
+		showspeed = 1;
+		accelGui = GameObject.Find("accel").GetComponent<GUITexture>();
+		accelGuiName = accelGui.texture.name;
+		print(accelGuiName);
+	}
+
+
+	void OnGUI()
+	{
+		if (showspeed == 1)
+		{
+			GUI.skin = GUISkin;
+			// get the script instance depending on which script is added to the car
+			MotorControl carControllerScript = transform.GetComponent(typeof(MotorControl)) as MotorControl;
+			if (accelGuiName == "pedal_throttle")
+			{
+			}
+		}
+	}
+}

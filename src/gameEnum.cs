@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class gameEnum : MonoBehaviour {
+	
+	void Start () {
+	
+	}
+	
+	/// <summary>
+	/// PlayerPrefs keys; saved progress is stored under these exact strings, so renaming them loses
+	/// it.
+	/// </summary>
+	public static  string Score="Score";
+	public static string LevelsUnlocked="currentLevel";
+	public static string Truck2UnLocked="bike1data";
+	public static string Truck3UnLocked="bike2data";
+	public static string Truck4UnLocked="bike3data";
+	public static string Truck5UnLocked="bike4data";
+	public static string Truck6UnLocked="bike5data";
+	public static string NoAds="NoAds";
+	
+	public static string carsunlocked="totalcarsunlocked";
+	
+	
+}
