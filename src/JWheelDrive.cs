@@ -1,0 +1,6 @@
+public enum JWheelDrive
+{
+	Front,
+	Back,
+	All
+}
