@@ -831,6 +831,17 @@ public class MotorControl : MonoBehaviour
 		recover.GetComponent<GUITexture>().enabled = false;
 	}
 
+	/// <summary>
+	/// Sent by the recover button and when the car leaves the track: the car stands upright on its
+	/// heading a little above where it was, and stops.
+	/// </summary>
+	private void RecoverCar()
+	{
+		transform.position += Vector3.up;
+		transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
+		rigidbody.velocity = Vector3.zero;
+	}
+
 	private void GuiTextureSizer(GUITexture GUITextureName, float GUITextureWidth, float GUITextureHeight)
 	{
 		// Sizes are given in a 1280×800 layout and scaled to the screen. For example, 80 px on a
