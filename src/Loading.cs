@@ -122,9 +122,9 @@ public class Loading : MonoBehaviour {
 			loadingtxt4.enabled = true;
 		}
 
-		// Reset happens after caption 4 was shown this frame, so the five captions cycle 0 to 4 at
-		// about a quarter second each.
-		if (loadingcount >= 4)
+		// Reset happens once the count passes caption 4, so the five captions cycle 0 to 4 at about a
+		// quarter second each.
+		if (loadingcount > 4)
 		{
 			loadingcount = 0;
 		}
