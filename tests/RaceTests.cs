@@ -32,7 +32,7 @@ public class RaceTests
 		return GameObject.Find(name).GetComponent<GUITexture>();
 	}
 
-	static bool Near(Vector3 a, Vector3 b)
+	internal static bool Near(Vector3 a, Vector3 b)
 	{
 		return Vector3.Distance(a, b) < 0.01f;
 	}

@@ -21,11 +21,6 @@ public class SceneTests
 		return go.AddComponent<GUITexture>();
 	}
 
-	static bool Near(Vector3 a, Vector3 b)
-	{
-		return Vector3.Distance(a, b) < 0.01f;
-	}
-
 	[Fact]
 	public void LoadingCyclesTheCaptionsAndLoadsTheLevelAfterOneSecond()
 	{
@@ -210,7 +205,7 @@ public class SceneTests
 		rear.target.position = new Vector3(1f, 0f, 1f);
 		rear.transform.position = new Vector3(4f, 0f, 5f);
 		EngineHost.Frame(1f / 60f);
-		Assert.True(Near(rear.transform.rotation * Vector3.forward, new Vector3(0.6f, 0f, 0.8f)));
+		Assert.True(RaceTests.Near(rear.transform.rotation * Vector3.forward, new Vector3(0.6f, 0f, 0.8f)));
 	}
 
 	[Fact]
@@ -225,16 +220,16 @@ public class SceneTests
 		CFX_Demo_RandomDir aimed = camera.AddComponent<CFX_Demo_RandomDir>();
 		aimed.min = aimed.max = new Vector3(10f, 20f, 30f);
 		camera.SetActive(true);
-		Assert.True(Near(camera.transform.eulerAngles, new Vector3(10f, 20f, 30f)));
+		Assert.True(RaceTests.Near(camera.transform.eulerAngles, new Vector3(10f, 20f, 30f)));
 
 		EngineHost.Run(1f);
 		Assert.Equal(40f, spinner.transform.eulerAngles.y, 2);
-		Assert.True(Near(camera.transform.position, new Vector3(8.66f, 0f, -5f)));
+		Assert.True(RaceTests.Near(camera.transform.position, new Vector3(8.66f, 0f, -5f)));
 
 		CFX_Demo_RotateCamera.rotating = false;
 		EngineHost.Run(1f);
 		CFX_Demo_RotateCamera.rotating = true;
-		Assert.True(Near(camera.transform.position, new Vector3(8.66f, 0f, -5f)));
+		Assert.True(RaceTests.Near(camera.transform.position, new Vector3(8.66f, 0f, -5f)));
 	}
 
 	[Theory]

@@ -75,12 +75,12 @@ namespace UnityEngine
 
 	public struct JointSpring
 	{
-		public float spring, damper, targetPosition;
+		public float spring, damper;
 	}
 
 	public struct WheelFrictionCurve
 	{
-		public float extremumSlip, extremumValue, asymptoteSlip, asymptoteValue, stiffness;
+		public float extremumSlip, asymptoteSlip, asymptoteValue, stiffness;
 	}
 
 	public struct WheelHit

@@ -135,7 +135,7 @@ namespace UnityEngine
 		public static float fixedDeltaTime = 0.02f;
 	}
 
-	public enum KeyCode { None, PageUp, PageDown }
+	public enum KeyCode { PageUp, PageDown }
 
 	// The host sets the input before a frame: the mouse in screen pixels from the bottom left.
 	public static class Input
@@ -206,7 +206,7 @@ namespace UnityEngine
 		public static int height = 800;
 	}
 
-	public enum RuntimePlatform { LinuxPlayer, WindowsEditor, Android, IPhonePlayer }
+	public enum RuntimePlatform { LinuxPlayer, Android }
 
 	// Scenes are not written: LoadLevel records the level, and the host builds what it holds.
 	public static class Application
