@@ -246,6 +246,17 @@ public class SceneTests
 		EngineHost.Run(0.55f);
 		Assert.Equal(onlyDeactivate, (bool)effect);
 		Assert.False(effect.activeInHierarchy);
+		if (!onlyDeactivate)
+			return;
+
+		// A pooled effect is switched on again and must end again.
+		effect.SetActive(true);
+		effect.GetComponent<ParticleSystem>().alive = true;
+		EngineHost.Run(1f);
+		Assert.True(effect.activeSelf);
+		effect.GetComponent<ParticleSystem>().alive = false;
+		EngineHost.Run(0.55f);
+		Assert.False(effect.activeSelf);
 	}
 
 	[Fact]
