@@ -317,8 +317,6 @@ public class Inlevelrank : MonoBehaviour
 		{
 			print("Btn_Mg_Lf is Pressed");
 			
-			Application.OpenURL("market://search?q=pub:Sample Studio Publisher");
-			
 			Is_Btn_Mg_Lf = true;
 		}
 	}
@@ -486,7 +484,7 @@ public class Inlevelrank : MonoBehaviour
 		
 		print ("NextNo :" + nextno);
 		
-		PlayerPrefs.SetInt("currentLevel", nextno);
+		PlayerPrefs.SetInt("currentLevel", Math.Max(nextno, PlayerPrefs.GetInt("currentLevel")));
 		
 		impmenu.LevelNum = nextno;
 		

@@ -27,6 +27,7 @@ public class Loading : MonoBehaviour {
 	private float min;
 	private GUITexture HealthTexture;
 	private int hitCount;
+	private bool loadStarted;
 
     // Use this for initialization
 	public static string levelName = string.Empty;
@@ -76,7 +77,8 @@ public class Loading : MonoBehaviour {
 			min++;
         // A progress of exactly 1 means the level is fully streamed; it is then opened after a one
         // second delay.
-        if (Application.GetStreamProgressForLevel(levelName) == 1) {
+        if (Application.GetStreamProgressForLevel(levelName) == 1 && !loadStarted) {
+            loadStarted = true;
             StartCoroutine(wait());
         }
 

@@ -18,8 +18,8 @@ public class MonsterTruckFive : MonoBehaviour {
         {
             for (int j = 0; j < carstyres.Length; j++)
             {
-                // Uses the literal 1000 degrees per second.
-                carstyres[j].transform.Rotate(1000 * Time.deltaTime, 0, 0);
+                // Turns speed degrees per second.
+                carstyres[j].transform.Rotate(speed * Time.deltaTime, 0, 0);
             }
         }
        
@@ -27,7 +27,7 @@ public class MonsterTruckFive : MonoBehaviour {
         {
             for (int j = 0; j < carstyres.Length; j++)
             {
-                carstyres[j].transform.Rotate(1000 * Time.deltaTime, 0, 0);
+                carstyres[j].transform.Rotate(speed * Time.deltaTime, 0, 0);
             }
         }
     }

@@ -20,7 +20,7 @@ public class MonsterTruckFour : MonoBehaviour {
             for (int j = 0; j < carstyres.Length; j++)
             {
                 // An empty tyres4 array leaves this loop doing nothing.
-                carstyres[j].transform.Rotate(1000 * Time.deltaTime, 0, 0);
+                carstyres[j].transform.Rotate(speed * Time.deltaTime, 0, 0);
             }
         }
        
@@ -28,7 +28,7 @@ public class MonsterTruckFour : MonoBehaviour {
         {
             for (int j = 0; j < carstyres.Length; j++)
             {
-                carstyres[j].transform.Rotate(1000 * Time.deltaTime, 0, 0);
+                carstyres[j].transform.Rotate(speed * Time.deltaTime, 0, 0);
             }
         }
     }

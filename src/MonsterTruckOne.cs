@@ -19,8 +19,8 @@ public class MonsterTruckOne : MonoBehaviour {
         {
             for (int j = 0; j < carstyres.Length; j++)
             {
-                // 1000 degrees per second, about 16.7 degrees a frame at 60 fps.
-                carstyres[j].transform.Rotate(1000 * Time.deltaTime, 0, 0);
+                // speed degrees per second; the default 1000 is about 16.7 degrees a frame at 60 fps.
+                carstyres[j].transform.Rotate(speed * Time.deltaTime, 0, 0);
             }
         }
        
@@ -28,7 +28,7 @@ public class MonsterTruckOne : MonoBehaviour {
         {
             for (int j = 0; j < carstyres.Length; j++)
             {
-                carstyres[j].transform.Rotate(1000 * Time.deltaTime, 0, 0);
+                carstyres[j].transform.Rotate(speed * Time.deltaTime, 0, 0);
             }
         }
     }

@@ -20,7 +20,7 @@ public class MonsterTruckThree : MonoBehaviour {
             for (int j = 0; j < carstyres.Length; j++)
             {
                 // At 30 fps each frame adds about 33 degrees.
-                carstyres[j].transform.Rotate(1000 * Time.deltaTime, 0, 0);
+                carstyres[j].transform.Rotate(speed * Time.deltaTime, 0, 0);
             }
         }
        
@@ -28,7 +28,7 @@ public class MonsterTruckThree : MonoBehaviour {
         {
             for (int j = 0; j < carstyres.Length; j++)
             {
-                carstyres[j].transform.Rotate(1000 * Time.deltaTime, 0, 0);
+                carstyres[j].transform.Rotate(speed * Time.deltaTime, 0, 0);
             }
         }
     }

@@ -18,9 +18,9 @@ public class MonsterTruckTwo : MonoBehaviour {
         {
             for (int j = 0; j < carstyres.Length; j++)
             {
-                // Scaled by deltaTime, so the speed does not depend on frame rate: 1000 degrees
+                // Scaled by deltaTime, so the speed does not depend on frame rate: speed degrees
                 // per second.
-                carstyres[j].transform.Rotate(1000 * Time.deltaTime, 0, 0);
+                carstyres[j].transform.Rotate(speed * Time.deltaTime, 0, 0);
             }
         }
        
@@ -28,7 +28,7 @@ public class MonsterTruckTwo : MonoBehaviour {
         {
             for (int j = 0; j < carstyres.Length; j++)
             {
-                carstyres[j].transform.Rotate(1000 * Time.deltaTime, 0, 0);
+                carstyres[j].transform.Rotate(speed * Time.deltaTime, 0, 0);
             }
         }
     }

@@ -203,8 +203,7 @@ public class MotorControl : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Update starts this again on every frame that boost holds true, so the first copy to finish
-	/// clears boost 5 s after pickup.
+	/// Each booster pickup starts this afresh, so boost clears 5 s after the latest pickup.
 	/// </summary>
 	IEnumerator BoosterStop()
 	{
@@ -253,7 +252,6 @@ public class MotorControl : MonoBehaviour
 		if(boost == true)
 		{
 			backfire.gameObject.active = true;
-			StartCoroutine("BoosterStop");
 		}
 
 
@@ -804,6 +802,8 @@ public class MotorControl : MonoBehaviour
 			other.gameObject.SetActive(false);
 			Instantiate(boosteffect, other.transform.position, other.transform.rotation);
 			boost = true;
+			StopCoroutine("BoosterStop");
+			StartCoroutine("BoosterStop");
 			yield return new WaitForSeconds(10);
 			other.gameObject.SetActive(true);
 		}

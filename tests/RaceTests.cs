@@ -150,6 +150,13 @@ public class RaceTests
 		EngineHost.Run(0.2f);
 		Assert.False(motor.boost);
 		Assert.False(motor.backfire.activeSelf);
+
+		// A second booster within ten seconds boosts for its own full five seconds.
+		car.SendMessage("OnTriggerEnter", new GameObject("Booster2") { tag = "booster" }.AddComponent<Collider>());
+		EngineHost.Run(4.9f);
+		Assert.True(motor.boost);
+		EngineHost.Run(0.2f);
+		Assert.False(motor.boost);
 	}
 
 	[Fact]
@@ -266,10 +273,12 @@ public class RaceTests
 	}
 
 	[Theory]
-	[InlineData(4, 5)]
-	[InlineData(3, 4)]
-	public void LevelProgressRisesOnlyPastTheStoredCount(int levelNum, int expected)
+	[InlineData(4, 0, 5)]
+	[InlineData(3, 0, 4)]
+	[InlineData(3, 8, 8)]
+	public void LevelProgressRisesOnlyPastTheStoredCount(int levelNum, int stored, int expected)
 	{
+		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, stored);
 		Menu_GUI.LevelNum = levelNum;
 		rank.gameObject.SendMessage("Rank1");
 		EngineHost.Run(2.1f);
@@ -325,8 +334,7 @@ public class RaceTests
 		RaceScene.Tap(rank.Btn_Home_Lf);
 		Assert.Equal("Menu_OffRoad", Loading.levelName);
 
-		RaceScene.Touch(rank.Btn_Mg_Lf, true);
-		EngineHost.Frame(1f / 60f);
+		RaceScene.Tap(rank.Btn_Mg_Lf);
 		Assert.StartsWith("market://", Application.openedURL);
 	}
 
