@@ -6,7 +6,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Jobs 1 to 9 in the example's race scene, driven as a player would: touches, triggers and messages.
+/// The example's race scene, driven as a player would: touches, triggers and messages.
 /// Each test starts 4.1 s into the race, when the controls and the pause button are awake.
 /// </summary>
 public class RaceTests

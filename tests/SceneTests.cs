@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 10 to 20: the loading, splash and menu scenes, effects, decals and ad settings, each scene built
+/// The loading, splash and menu scenes, effects, decals and ad settings, each scene built
 /// as the host would build it.
 /// </summary>
 public class SceneTests
