@@ -9,7 +9,6 @@ public class DS_Decals : Edelweiss.DecalSystem.Decals
     /// </summary>
     protected override Edelweiss.DecalSystem.DecalsMeshRenderer AddDecalsMeshRendererComponentToGameObject(GameObject a_GameObject)
     {
-        Edelweiss.DecalSystem.DecalsMeshRenderer l_Result = a_GameObject.AddComponent<DS_DecalsMeshRenderer>();
-        return l_Result;
+        return a_GameObject.AddComponent<DS_DecalsMeshRenderer>();
     }
 }

@@ -10,7 +10,6 @@ public class DS_SkinnedDecals : Edelweiss.DecalSystem.SkinnedDecals
     /// </summary>
     protected override Edelweiss.DecalSystem.SkinnedDecalsMeshRenderer AddSkinnedDecalsMeshRendererComponentToGameObject(GameObject a_GameObject)
     {
-        Edelweiss.DecalSystem.SkinnedDecalsMeshRenderer l_Result = a_GameObject.AddComponent<DS_SkinnedDecalsMeshRenderer>();
-        return l_Result;
+        return a_GameObject.AddComponent<DS_SkinnedDecalsMeshRenderer>();
     }
 }

@@ -490,7 +490,7 @@ public class Inlevelrank : MonoBehaviour
 		
 		// int.Parse throws if the text is empty or not a plain integer. That ends this method
 		// here, before the game is stopped and the ad is scheduled.
-		int levelScore = int.Parse(lcscore.text.ToString());
+		int levelScore = int.Parse(lcscore.text);
 		
 
 		Is_GameStop = true;

@@ -145,7 +145,7 @@ public class Loading : MonoBehaviour {
 	{
 		// Scales a size given on a 1280x800 reference page to the current screen, e.g. 487x43 on
 		// 1920x1200 gives 730.5x64.5 pixels.
-		GUITextureName.pixelInset = (new Rect(0,0,(float)Screen.width*(GUITextureWidth/GUIPageWidth), (float)Screen.height*(GUITextureHeight/GUIPageHeight)));
+		GUITextureName.pixelInset = new Rect(0,0,Screen.width*(GUITextureWidth/GUIPageWidth), Screen.height*(GUITextureHeight/GUIPageHeight));
 	}
 
 }

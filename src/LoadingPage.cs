@@ -15,7 +15,7 @@ public class LoadingPage : MonoBehaviour {
 	void Update ()
 	{
 		// Loads levelName every frame; it must be set before this scene opens.
-		Application.LoadLevel(string.Empty+levelName);
+		Application.LoadLevel(levelName);
 	}
 
 }

@@ -195,7 +195,7 @@ public class MotorControl : MonoBehaviour
 		}
 
 		// get audio source
-		audioSource = (AudioSource)GetComponent(typeof(AudioSource));
+		audioSource = GetComponent<AudioSource>();
 		if (audioSource == null)
 			Debug.Log("No audio source, add one to the motor with looping engine noise (but can be turned off");
 
@@ -387,7 +387,7 @@ public class MotorControl : MonoBehaviour
 		if (currentGear < gears.Length - 1)
 		{
 			// sound
-			if ((!switchGear.isPlaying))
+			if (!switchGear.isPlaying)
 				switchGear.audio.Play();
 
 			// shift
@@ -405,7 +405,7 @@ public class MotorControl : MonoBehaviour
 		if (currentGear > 0)
 		{
 			// sound
-			if ((!switchGear.isPlaying))
+			if (!switchGear.isPlaying)
 				switchGear.audio.Play();
 
 			// shift
@@ -514,7 +514,7 @@ public class MotorControl : MonoBehaviour
 		{
 			// Throttle moves the centre of mass back, less so in higher gears. For example, accel
 			// 1 in gear 2 gives z = −0.167.
-			shiftCentre.z = -(accel / (float)currentGear) / 3f;
+			shiftCentre.z = -(accel / currentGear) / 3f;
 		}
 
 		// apply motor torque
@@ -757,7 +757,7 @@ public class MotorControl : MonoBehaviour
 
 		wheel.gameObject.AddComponent<WheelCollider>();
 		// create wheel collider component
-		WheelCollider col = wheelObject.AddComponent(typeof(WheelCollider)) as WheelCollider;
+		WheelCollider col = wheelObject.AddComponent<WheelCollider>();
 		col.transform.localScale = wheel.transform.localScale;
 
 		// wheel collider setup

@@ -30,8 +30,6 @@ public class MotorGUI : MonoBehaviour
 		if (showspeed == 1)
 		{
 			GUI.skin = GUISkin;
-			// get the script instance depending on which script is added to the car
-			MotorControl carControllerScript = transform.GetComponent(typeof(MotorControl)) as MotorControl;
 			if (accelGuiName == "pedal_throttle")
 			{
 			}
