@@ -484,7 +484,7 @@ public class Inlevelrank : MonoBehaviour
 		
 		print ("NextNo :" + nextno);
 		
-		PlayerPrefs.SetInt("currentLevel", Math.Max(nextno, PlayerPrefs.GetInt("currentLevel")));
+		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, Math.Max(nextno, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)));
 		
 		impmenu.LevelNum = nextno;
 		

@@ -42,7 +42,7 @@ public class Store_RS : MonoBehaviour {
 	void checkLocks()
 	{
 		// Flags are stored as the string "true"; any other value keeps the button visible.
-		if(PlayerPrefs.GetString("NoAds")=="true"){
+		if(PlayerPrefs.GetString(gameEnum.NoAds)=="true"){
 			Btn_Buy_NoAds.gameObject.SetActive(false);
 		}
 	
