@@ -232,13 +232,13 @@ public class Inlevelrank : MonoBehaviour
 	void Update()
 	{
 		if (Input.GetMouseButtonDown(0))
-			MovementControl(Input.mousePosition);
+			ButtonPressed(Input.mousePosition);
 
 		if (Input.GetMouseButtonUp(0))
-			MovementControl2(Input.mousePosition);
+			ButtonReleased(Input.mousePosition);
 	}
 
-	void MovementControl(Vector2 position)
+	void ButtonPressed(Vector2 position)
 	{
 		if (Btn_Next.GetScreenRect().Contains(position)) 
 		{
@@ -328,7 +328,7 @@ public class Inlevelrank : MonoBehaviour
 	/// then cleared, so a press released elsewhere is dropped rather than carried to the next
 	/// release.
 	/// </summary>
-	void MovementControl2 (Vector2 position)
+	void ButtonReleased (Vector2 position)
 	{
 		if (Btn_Next.GetScreenRect().Contains(position) && Is_Btn_Next) 
 		{

@@ -524,7 +524,7 @@ public class MotorControl : MonoBehaviour
 		float rpm = 0;
 		int motorizedWheels = 0;
 		bool floorContact = false;
-		int lastSkidSound = 0;
+		int wheelIndex = 0;
 		foreach (WheelData w in wheels)
 		{
 			WheelCollider col = w.col;
@@ -587,30 +587,30 @@ public class MotorControl : MonoBehaviour
 			{
 				if (brakeParticle != null)
 				{
-					// lastSkidSound counts wheels, so each wheel lazily gets its own particle and
+					// wheelIndex counts wheels, so each wheel lazily gets its own particle and
 					// audio object. The array size of 4 bounds the wheel count.
-					if (Particle[lastSkidSound] == null)
+					if (Particle[wheelIndex] == null)
 					{
-						Particle[lastSkidSound] =
+						Particle[wheelIndex] =
 							Instantiate(brakeParticle, w.transform.position, Quaternion.identity) as GameObject;
-						Particle[lastSkidSound].name = "WheelParticle";
-						Particle[lastSkidSound].transform.parent = this.transform;
-						Particle[lastSkidSound].AddComponent<AudioSource>().clip = brakeSound;
+						Particle[wheelIndex].name = "WheelParticle";
+						Particle[wheelIndex].transform.parent = this.transform;
+						Particle[wheelIndex].AddComponent<AudioSource>().clip = brakeSound;
 					}
-					ParticleEmitter em = Particle[lastSkidSound].GetComponent<ParticleEmitter>();
+					ParticleEmitter em = Particle[wheelIndex].GetComponent<ParticleEmitter>();
 					if ((brake || brackF > 3f || accel < 0) && speed >10 && currentGear>0)
 					{
 						if (accel<0 || ((brake || brackF > 3f) && w == wheels[1]))
-						{	if(!(Particle[lastSkidSound].audio.isPlaying)) 
-							Particle[lastSkidSound].audio.Play();
+						{	if(!(Particle[wheelIndex].audio.isPlaying)) 
+							Particle[wheelIndex].audio.Play();
 							em.emit = true;
-							Particle[lastSkidSound].audio.volume = Mathf.Clamp(speed / 25f, 0, 1);
+							Particle[wheelIndex].audio.volume = Mathf.Clamp(speed / 25f, 0, 1);
 						}
 					}
 					else
 					{
 						em.emit = false;
-						Particle[lastSkidSound].audio.volume = Mathf.Lerp(Particle[lastSkidSound].audio.volume, 0, 0.1f);
+						Particle[wheelIndex].audio.volume = Mathf.Lerp(Particle[wheelIndex].audio.volume, 0, 0.1f);
 					}
 
 				}
@@ -630,16 +630,16 @@ public class MotorControl : MonoBehaviour
 			{
 				groundHit = false;
 				rigidbody.angularDrag = 0f;
-				if (Particle[lastSkidSound] != null)
+				if (Particle[wheelIndex] != null)
 				{
-					ParticleEmitter em = Particle[lastSkidSound].GetComponent<ParticleEmitter>();
+					ParticleEmitter em = Particle[wheelIndex].GetComponent<ParticleEmitter>();
 					em.emit = false;
 				}
 				// In the air the axle hangs at full suspension extension.
 				pos.y = w.startPos.y - suspensionDistance;
 			}
 
-			lastSkidSound++;
+			wheelIndex++;
 
 			w.axle.localPosition = pos;
 

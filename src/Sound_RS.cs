@@ -22,12 +22,12 @@ public class Sound_RS : MonoBehaviour
 		{
 		if(Input.GetMouseButtonDown(0))
 			{
-			MovementControl(Input.mousePosition);
+			ButtonPressed(Input.mousePosition);
 			}
 
 		if(Input.GetMouseButtonUp(0))
 			{
-			MovementControl2(Input.mousePosition);
+			ButtonReleased(Input.mousePosition);
 			}
 		}
 
@@ -35,7 +35,7 @@ public class Sound_RS : MonoBehaviour
 	/// <summary>
 	/// Remembers that the press began on the button.
 	/// </summary>
-	void MovementControl(Vector2 position)
+	void ButtonPressed(Vector2 position)
 		{
 		if(Sound_Btn.GetScreenRect().Contains(position))
 			{
@@ -47,7 +47,7 @@ public class Sound_RS : MonoBehaviour
 	/// Toggles only when both press and release land on the button. The flag clears on every
 	/// release.
 	/// </summary>
-	void MovementControl2(Vector2 position)
+	void ButtonReleased(Vector2 position)
 		{
 		if(Sound_Btn.GetScreenRect().Contains(position) && Is_SoundBtn ==true)
 			{

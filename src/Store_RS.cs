@@ -14,11 +14,11 @@ public class Store_RS : MonoBehaviour {
 	{
 		// Only the press frame is handled; overlapping buttons would each start a purchase.
 		if(Input.GetMouseButtonDown(0)){
-			MovementControl(Input.mousePosition);		
+			ButtonPressed(Input.mousePosition);		
 		}
 	}
 	
-	void MovementControl(Vector2 position)
+	void ButtonPressed(Vector2 position)
 	{
 		// Hidden buttons never purchase; each button maps to a fixed index in allSkus.
 		if(Btn_Buy_NoAds.GetScreenRect().Contains(position) && Btn_Buy_NoAds.gameObject.activeInHierarchy){
