@@ -12,7 +12,7 @@ public class MotorGUI : MonoBehaviour
 	string accelGuiName;
 	private float thisAngle = -150.0f;
 	/// <summary>
-	/// hiedshow
+	/// 1 shows the speed display, 0 hides it.
 	/// </summary>
 	public static int showspeed = 1;
 	// Use this for initialization
